@@ -1,0 +1,1 @@
+<%@ Application Inherits="MantenimientoPredictivo.Web.MvcApplication" %>
