@@ -56,13 +56,7 @@ namespace MantenimientoPredictivo.Web.Controllers
         /// </summary>
         public ActionResult Datefilter(int IdEquipo)
         {
-
-            var response = Operacion.get_AlertaxEquipo_Detalle(IdEquipo).ToList();          
-
-
-
-
-            return View(response);
+            return View(Operacion.get_AlertaxEquipo_Detalle(IdEquipo));
         }
 
         [HttpGet]
